@@ -832,21 +832,21 @@ namespace GUI
 
 		public static void USBCloseDevice()
 		{
-			// Flush, cancel and close run in order, and each step only runs after the one before
-			// it succeeds.
+			// Flush, cancel and close run in order, and each step runs even when the one before
+			// it fails, so the handle is always closed.
 			if (SLAB_HID_DEVICE.Hid.IsOpened() > 0)
 			{
 				if (USBStatusCheck(SLAB_HID_DEVICE.Hid.FlushBuffers()) == 0)
 				{
 					_mainForm.Debug("Flushing Buffers\n");
-					if (USBStatusCheck(SLAB_HID_DEVICE.Hid.CancelIo()) == 0)
-					{
-						_mainForm.Debug("Canceling I/O\n");
-						if (USBStatusCheck(SLAB_HID_DEVICE.Hid.Close()) == 0)
-						{
-							_mainForm.Debug("Connection Closed\n");
-						}
-					}
+				}
+				if (USBStatusCheck(SLAB_HID_DEVICE.Hid.CancelIo()) == 0)
+				{
+					_mainForm.Debug("Canceling I/O\n");
+				}
+				if (USBStatusCheck(SLAB_HID_DEVICE.Hid.Close()) == 0)
+				{
+					_mainForm.Debug("Connection Closed\n");
 				}
 			}
 		}
@@ -935,17 +935,23 @@ namespace GUI
 
 				// In bootloader mode report 1 is read at 63 bytes and report 2 is skipped, since
 				// only the application provides it.
-				USBStatusCheck(SLAB_HID_DEVICE.Hid.GetInputReport_Control(InputReport01, (ushort)((USBDeviceMode == (uint)DEVMODE.DEVMODE_APPLICATION) ? InputReport01Len : BLInputReport01Len)));
+				uint ReportStatus = USBStatusCheck(SLAB_HID_DEVICE.Hid.GetInputReport_Control(InputReport01, (ushort)((USBDeviceMode == (uint)DEVMODE.DEVMODE_APPLICATION) ? InputReport01Len : BLInputReport01Len)));
 				if (USBDeviceMode == (uint)DEVMODE.DEVMODE_APPLICATION)
 				{
 					// Input Report 2
 					_mainForm.Debug("Input Report #2 - \n");
 					InputReport02[0] = 0x02;
 
-					USBStatusCheck(SLAB_HID_DEVICE.Hid.GetInputReport_Control(InputReport02, InputReport02Len));
+					ReportStatus |= USBStatusCheck(SLAB_HID_DEVICE.Hid.GetInputReport_Control(InputReport02, InputReport02Len));
 				}
 
 				SLAB_HID_DEVICE.Hid.Close();
+				// A failed read leaves the output reports, the success flag and the form as they
+				// were, and its error stays shown.
+				if (ReportStatus != 0)
+				{
+					return;
+				}
 
 				// Setup Output Report 3 content
 				if (USBDeviceMode == (uint)DEVMODE.DEVMODE_APPLICATION)
@@ -1007,8 +1013,8 @@ namespace GUI
 				}
 				_mainForm.Debug("\n\n");
 				USBGetSuccess = true;
-				// The form refresh happens only after a successful open; a failed open leaves the
-				// last shown values in place.
+				// The form refresh happens only after a successful open and read; a failure leaves
+				// the last shown values in place.
 				UpdateForm();
 			}
 		}
@@ -1029,9 +1035,13 @@ namespace GUI
 				_mainForm.Debug("Input Report #1 - \n");
 				InputReport01[0] = 0x01;
 
-				USBStatusCheck(SLAB_HID_DEVICE.Hid.GetInputReport_Control(InputReport01, (ushort)((USBDeviceMode == (uint)DEVMODE.DEVMODE_APPLICATION) ? InputReport01Len : BLInputReport01Len)));
+				uint ReportStatus = USBStatusCheck(SLAB_HID_DEVICE.Hid.GetInputReport_Control(InputReport01, (ushort)((USBDeviceMode == (uint)DEVMODE.DEVMODE_APPLICATION) ? InputReport01Len : BLInputReport01Len)));
 
 				SLAB_HID_DEVICE.Hid.Close();
+				if (ReportStatus != 0)
+				{
+					return;
+				}
 
 				_mainForm.Debug("Input Report #1 - ");
 				for (int k = 0; k < (ushort)((USBDeviceMode == (uint)DEVMODE.DEVMODE_APPLICATION) ? InputReport01Len : BLInputReport01Len); k++)
@@ -1245,8 +1255,8 @@ namespace GUI
 
 		/// <summary>
 		/// Parses an Intel HEX file into Memory and PageFlags. Returns false when the file is
-		/// missing, a line lacks ':', a record type is not 0 or 1, a byte lies outside the
-		/// application range, or a checksum fails.
+		/// missing, a line lacks ':', is short or holds a digit that is not hex, a record type is
+		/// not 0 or 1, a byte lies outside the application range, or a checksum fails.
 		/// </summary>
 		public static bool ReadHexImage(string HexFile)
 		{
@@ -1350,6 +1360,11 @@ namespace GUI
 				catch (FileNotFoundException)
 				{
 					_mainForm.Debug("Unable to open file...\n");
+					res = false;
+				}
+				catch (Exception e) when (e is FormatException || e is ArgumentException)
+				{
+					_mainForm.Debug("Invalid record...\n");
 					res = false;
 				}
 			}

@@ -196,7 +196,7 @@ namespace GUI.Tests
             Start();
             string HexFile = Path.GetTempFileName();
             string Good = HexRecord(0x1800, new byte[] { 1, 2, 3 });
-            foreach (string Line in new[] { Good.Substring(0, Good.Length - 2) + "00", HexRecord(0x17FE, new byte[] { 1, 2, 3 }), Good.Substring(1) })
+            foreach (string Line in new[] { Good.Substring(0, Good.Length - 2) + "00", HexRecord(0x17FE, new byte[] { 1, 2, 3 }), Good.Substring(1), Good.Substring(0, 11), ":0G" + Good.Substring(3) })
             {
                 File.WriteAllLines(HexFile, new[] { Line });
                 Assert.False(USBClass.ReadHexImage(HexFile), Line);
