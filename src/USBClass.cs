@@ -530,9 +530,9 @@ namespace GUI
 
 					// MSec value
 					int InputReport01DelayMSec = (InputReport01Struct.DelayMsec1 + InputReport01Struct.DelayMsec2);
-					if (InputReport01DelayMSec <= (Decimal)(_mainForm.DelayMSec.Maximum))
+					if (InputReport01DelayMSec <= _mainForm.DelayMSec.Maximum)
 					{
-						_mainForm.DelayMSec.Value = (InputReport01Struct.DelayMsec1 + InputReport01Struct.DelayMsec2);
+						_mainForm.DelayMSec.Value = InputReport01DelayMSec;
 					}
 					else
 					{
@@ -541,9 +541,9 @@ namespace GUI
 
 
 					// Frames50 value
-					if ((Decimal)(InputReport01Struct.Changed15to8 >> 3) <= _mainForm.DelayFrames50.Maximum)
+					if ((InputReport01Struct.Changed15to8 >> 3) <= _mainForm.DelayFrames50.Maximum)
 					{
-						_mainForm.DelayFrames50.Value = (Decimal)((InputReport01Struct.Changed15to8 >> 3));
+						_mainForm.DelayFrames50.Value = InputReport01Struct.Changed15to8 >> 3;
 					}
 					else
 					{
@@ -551,9 +551,9 @@ namespace GUI
 					}
 
 					// Frames60 value
-					if ((Decimal)InputReport01Struct.DelayFrames <= _mainForm.DelayFrames60.Maximum)
+					if (InputReport01Struct.DelayFrames <= _mainForm.DelayFrames60.Maximum)
 					{
-						_mainForm.DelayFrames60.Value = (Decimal)((InputReport01Struct.DelayFrames));
+						_mainForm.DelayFrames60.Value = InputReport01Struct.DelayFrames;
 					}
 					else
 					{
@@ -566,9 +566,9 @@ namespace GUI
 
 					// DelayFeet value
 					int InputReport01DelayFeet = (InputReport01Struct.DelayFeet1 + InputReport01Struct.DelayFeet2);
-					if (InputReport01DelayFeet <= (Decimal)_mainForm.DelayFeet.Maximum)
+					if (InputReport01DelayFeet <= _mainForm.DelayFeet.Maximum)
 					{
-						_mainForm.DelayFeet.Value = (Decimal)((InputReport01Struct.DelayFeet1 + InputReport01Struct.DelayFeet2));
+						_mainForm.DelayFeet.Value = InputReport01DelayFeet;
 					}
 					else
 					{
@@ -576,13 +576,13 @@ namespace GUI
 					}
 
 					// DelayMeter maximum value
-					_mainForm.DelayMeter.Maximum = (Decimal)(InputReport01Struct.DelayMeterMax);
+					_mainForm.DelayMeter.Maximum = InputReport01Struct.DelayMeterMax;
 					_mainForm.LabelMETERS.Text = "Meters (0-" + InputReport01Struct.DelayMeterMax.ToString() + ")";
 
 					// DelayMeter value
-					if ((Decimal)InputReport01Struct.DelayMeter <= _mainForm.DelayMeter.Maximum)
+					if (InputReport01Struct.DelayMeter <= _mainForm.DelayMeter.Maximum)
 					{
-						_mainForm.DelayMeter.Value = (Decimal)(InputReport01Struct.DelayMeter);
+						_mainForm.DelayMeter.Value = InputReport01Struct.DelayMeter;
 					}
 					else
 					{
@@ -590,9 +590,9 @@ namespace GUI
 					}
 
 					// Update TemperatureF Numericupdown
-					if ((Decimal)InputReport01Struct.TemperatureF <= _mainForm.TemperatureF.Maximum)
+					if (InputReport01Struct.TemperatureF <= _mainForm.TemperatureF.Maximum)
 					{
-						_mainForm.TemperatureF.Value = (Decimal)InputReport01Struct.TemperatureF;
+						_mainForm.TemperatureF.Value = InputReport01Struct.TemperatureF;
 					}
 					else
 					{
@@ -600,9 +600,9 @@ namespace GUI
 					}
 
 					// Update Temperature C Numericupdown
-					if ((Decimal)(InputReport01Struct.TemperatureC & 0x7F) <= _mainForm.TemperatureC.Maximum)
+					if ((InputReport01Struct.TemperatureC & 0x7F) <= _mainForm.TemperatureC.Maximum)
 					{
-						_mainForm.TemperatureC.Value = (Decimal)(InputReport01Struct.TemperatureC & 0x7F);
+						_mainForm.TemperatureC.Value = InputReport01Struct.TemperatureC & 0x7F;
 					}
 					else
 					{
@@ -638,14 +638,14 @@ namespace GUI
 
 					// Calculate and update ADC level - hard data size so can check against limits
 					Decimal InputReport02ADCLevel = (Decimal)((-0.5 * InputReport02Struct.ADCLevel) + 24);
-					if (InputReport02ADCLevel >= (Decimal)_mainForm.ADCLevel.Minimum && 
-						InputReport02ADCLevel <= (Decimal)_mainForm.ADCLevel.Maximum)
+					if (InputReport02ADCLevel >= _mainForm.ADCLevel.Minimum && 
+						InputReport02ADCLevel <= _mainForm.ADCLevel.Maximum)
 					{
 						_mainForm.ADCLevel.Value = InputReport02ADCLevel;
 					}
 					else
 					{
-						if (InputReport02ADCLevel > (Decimal)_mainForm.ADCLevel.Maximum)
+						if (InputReport02ADCLevel > _mainForm.ADCLevel.Maximum)
 						{
 							throw new System.ArgumentOutOfRangeException("ADC Level Out of Range - " + InputReport02ADCLevel.ToString() + " > " + _mainForm.ADCLevel.Maximum.ToString());
 						}
@@ -657,14 +657,14 @@ namespace GUI
 
 					// Calculate and update DAC level - hard data size so can check against limits
 					Decimal InputReport02DACLevel = (Decimal)((-0.5 * InputReport02Struct.DACLevel) + 12);
-					if (InputReport02DACLevel >= (Decimal)_mainForm.DACLevel.Minimum && 
-						InputReport02DACLevel <= (Decimal)_mainForm.DACLevel.Maximum)
+					if (InputReport02DACLevel >= _mainForm.DACLevel.Minimum && 
+						InputReport02DACLevel <= _mainForm.DACLevel.Maximum)
 					{
 						_mainForm.DACLevel.Value = InputReport02DACLevel;
 					}
 					else
 					{
-						if (InputReport02DACLevel > (Decimal)_mainForm.DACLevel.Maximum)
+						if (InputReport02DACLevel > _mainForm.DACLevel.Maximum)
 						{
 							throw new System.ArgumentOutOfRangeException("DAC Level Out of Range - " + InputReport02DACLevel.ToString() + " > " + _mainForm.DACLevel.Maximum.ToString());
 						}
@@ -802,7 +802,7 @@ namespace GUI
 						char[] charArray = new char[8];
 						for (int loopIndex = 7, j = 0; loopIndex < 15; loopIndex++)
 						{
-							charArray[j] = (char)Convert.ToChar(InputReport02[loopIndex]);
+							charArray[j] = Convert.ToChar(InputReport02[loopIndex]);
 							j++;
 						}
 						_mainForm.DeviceName.Text = new string(charArray);
@@ -889,7 +889,7 @@ namespace GUI
 					_mainForm.Debug("Output Report #3 - \n");
 					// Logs each sent output report and then zeroes it, including the ID byte.
 					// Nothing is resent until USBGetReport has filled the buffers again.
-					for (int k = 0; k < (ushort)((USBDeviceMode == (uint)DEVMODE.DEVMODE_APPLICATION) ? OutputReport03Len : BLOutputReport03Len); k++)
+					for (int k = 0; k < ((USBDeviceMode == (uint)DEVMODE.DEVMODE_APPLICATION) ? OutputReport03Len : BLOutputReport03Len); k++)
 					{
 						_mainForm.Debug(OutputReport03[k].ToString("X2") + " ");
 						OutputReport03[k] = 0;
@@ -997,7 +997,7 @@ namespace GUI
 					}
 				}
 				_mainForm.Debug("Input Report #1 - ");
-				for (int k = 0; k < (ushort)((USBDeviceMode == (uint)DEVMODE.DEVMODE_APPLICATION) ? InputReport01Len : BLInputReport01Len); k++)
+				for (int k = 0; k < ((USBDeviceMode == (uint)DEVMODE.DEVMODE_APPLICATION) ? InputReport01Len : BLInputReport01Len); k++)
 				{
 					_mainForm.Debug(InputReport01[k].ToString("X2") + " ");
 				}
@@ -1044,7 +1044,7 @@ namespace GUI
 				}
 
 				_mainForm.Debug("Input Report #1 - ");
-				for (int k = 0; k < (ushort)((USBDeviceMode == (uint)DEVMODE.DEVMODE_APPLICATION) ? InputReport01Len : BLInputReport01Len); k++)
+				for (int k = 0; k < ((USBDeviceMode == (uint)DEVMODE.DEVMODE_APPLICATION) ? InputReport01Len : BLInputReport01Len); k++)
 				{
 					_mainForm.Debug(InputReport01[k].ToString("X2") + " ");
 				}
@@ -1130,7 +1130,7 @@ namespace GUI
 			}
 			catch (Exception e)
 			{
-				_mainForm.LabelUSBError.Text = e.Message.ToString();
+				_mainForm.LabelUSBError.Text = e.Message;
 				_mainForm.Debug(_mainForm.LabelUSBError.Text + "\n");
 			}
 			return Status;
