@@ -675,16 +675,16 @@ namespace GUI
 					}
 
 					// SPDIF Output Mute checkbox
-					_mainForm.SPDIFMute.Checked = (InputReport02Struct.Settings & 0x01) == 0 ? false : true;
+					_mainForm.SPDIFMute.Checked = (InputReport02Struct.Settings & 0x01) != 0;
 
 					// DAC Softmute checkbox
-					_mainForm.DACSoftmute.Checked = (InputReport02Struct.Settings & 0x02) == 0 ? false : true;
+					_mainForm.DACSoftmute.Checked = (InputReport02Struct.Settings & 0x02) != 0;
 
 					// Lock Frontpanel checkbox
-					_mainForm.LockFrontpanel.Checked = (InputReport02Struct.Settings & 0x04) == 0 ? false : true;
+					_mainForm.LockFrontpanel.Checked = (InputReport02Struct.Settings & 0x04) != 0;
 
 					// Automute enabled checkbox
-					_mainForm.EnableAutoMute.Checked = (InputReport02Struct.Settings & 0x80) == 0 ? false : true;
+					_mainForm.EnableAutoMute.Checked = (InputReport02Struct.Settings & 0x80) != 0;
 
 
 					// SPDIF Error Flag
@@ -778,21 +778,18 @@ namespace GUI
 					}
 
 					// Fixed Gain flag
-					_mainForm.FixedGain.Checked = (((InputReport02Struct.AudioFormat & 0x20) != 0)) ? false : true;
-
-					bool FixedGain = _mainForm.FixedGain.Checked;
+					_mainForm.FixedGain.Checked = (InputReport02Struct.AudioFormat & 0x20) == 0;
 
 					// ADC and DAC level inputs in an analog hardware gain application
-					if (!FixedGain)
+					if (!_mainForm.FixedGain.Checked)
 					{
 						_mainForm.ADCLevel.Enabled = true;
 						_mainForm.DACLevel.Enabled = true;
-					}else{
-						if (FixedGain == true)
-						{
-							_mainForm.ADCLevel.Enabled = false;
-							_mainForm.DACLevel.Enabled = false;
-						}
+					}
+					else
+					{
+						_mainForm.ADCLevel.Enabled = false;
+						_mainForm.DACLevel.Enabled = false;
 					}
 
 					// Update device name
@@ -1080,7 +1077,7 @@ namespace GUI
 
 			// Timeout only reaches 5000 when the loop ran out without a match, so this is true
 			// exactly when the command was seen.
-			if (((InnerRes == true) || (Timeout < 5000)))
+			if (InnerRes || Timeout < 5000)
 			{
 				// Succesful execution
 				return true;
@@ -1276,7 +1273,7 @@ namespace GUI
 
 						// Stops at the first failed record; res stays false and the partially
 						// filled Memory and PageFlags are left as they are.
-						while ((line = reader.ReadLine()) != null && (res != false))
+						while ((line = reader.ReadLine()) != null && res)
 						{
 							if (line.StartsWith(":"))
 							{
@@ -1318,7 +1315,7 @@ namespace GUI
 											PageFlags[(ReadAddr + Offset) >> 9] = 1;
 											Checksum += ReadByte;
 										}
-										if (res == false)
+										if (!res)
 										{
 											_mainForm.Debug("Data Out of Range in record...\n");
 										}
