@@ -1056,11 +1056,11 @@ namespace GUI
 		/// </summary>
 		public static bool USBWaitReport1(uint DevIdx, int Command1, int Command2)
 		{
-			bool InnerRes = false;
+			bool CommandSeen = false;
 			int Timeout = 0;
 			// Polls about once per millisecond for up to 5000 tries; each try also opens and
 			// closes the device, so real time can be longer than 5 s.
-			while (!InnerRes && Timeout < 5000)		// 5s watchdog count. 
+			while (!CommandSeen && Timeout < 5000)		// 5s watchdog count. 
 			{
 				System.Threading.Thread.Sleep(1);
 				Timeout++;
@@ -1071,13 +1071,13 @@ namespace GUI
 				// cleared the pending command when it is polled.
 				if (InputReport01[1] == Command1 || InputReport01[1] == Command2)	// Command Set so will now be cleared. Firmware timing can be unstable so allow for both completion cases
 				{
-					InnerRes = true;
+					CommandSeen = true;
 				}
 			}
 
 			// Timeout only reaches 5000 when the loop ran out without a match, so this is true
 			// exactly when the command was seen.
-			if (InnerRes || Timeout < 5000)
+			if (CommandSeen || Timeout < 5000)
 			{
 				// Succesful execution
 				return true;
@@ -1194,55 +1194,55 @@ namespace GUI
 		{
 			// The same builder is used for every query, and AppendLine adds to it, so each log
 			// line also holds the earlier strings.
-			StringBuilder Bytes = new StringBuilder(261);
-			if (SLABHIDDevice_DLL.HidDevice_GetHidString(DevIdx - 1, HID_VID, (ushort)((USBDeviceMode == (uint)DEVMODE.DEVMODE_APPLICATION) ? HID_PID : HID_BLPID), 1, Bytes, 260) == HID_DEVICE.HID_DEVICE_SUCCESS)
+			StringBuilder HidString = new StringBuilder(261);
+			if (SLABHIDDevice_DLL.HidDevice_GetHidString(DevIdx - 1, HID_VID, (ushort)((USBDeviceMode == (uint)DEVMODE.DEVMODE_APPLICATION) ? HID_PID : HID_BLPID), 1, HidString, 260) == HID_DEVICE.HID_DEVICE_SUCCESS)
 			{
-				_mainForm.Debug("String VID - " + Bytes.AppendLine());
+				_mainForm.Debug("String VID - " + HidString.AppendLine());
 			}
 			else
 			{
 				_mainForm.Debug("No VID String Found\n");
 			}
 
-			if (SLABHIDDevice_DLL.HidDevice_GetHidString(DevIdx - 1, HID_VID, (ushort)((USBDeviceMode == (uint)DEVMODE.DEVMODE_APPLICATION) ? HID_PID : HID_BLPID), 2, Bytes, 260) == HID_DEVICE.HID_DEVICE_SUCCESS)
+			if (SLABHIDDevice_DLL.HidDevice_GetHidString(DevIdx - 1, HID_VID, (ushort)((USBDeviceMode == (uint)DEVMODE.DEVMODE_APPLICATION) ? HID_PID : HID_BLPID), 2, HidString, 260) == HID_DEVICE.HID_DEVICE_SUCCESS)
 			{
-				_mainForm.Debug("String PID - " + Bytes.AppendLine());
+				_mainForm.Debug("String PID - " + HidString.AppendLine());
 			}
 			else
 			{
 				_mainForm.Debug("No PID String Found\n");
 			}
 
-			if (SLABHIDDevice_DLL.HidDevice_GetHidString(DevIdx - 1, HID_VID, (ushort)((USBDeviceMode == (uint)DEVMODE.DEVMODE_APPLICATION) ? HID_PID : HID_BLPID), 3, Bytes, 260) == HID_DEVICE.HID_DEVICE_SUCCESS)
+			if (SLABHIDDevice_DLL.HidDevice_GetHidString(DevIdx - 1, HID_VID, (ushort)((USBDeviceMode == (uint)DEVMODE.DEVMODE_APPLICATION) ? HID_PID : HID_BLPID), 3, HidString, 260) == HID_DEVICE.HID_DEVICE_SUCCESS)
 			{
-				_mainForm.Debug("String PATH - " + Bytes.AppendLine());
+				_mainForm.Debug("String PATH - " + HidString.AppendLine());
 			}
 			else
 			{
 				_mainForm.Debug("No PATH String Found\n");
 			}
 
-			if (SLABHIDDevice_DLL.HidDevice_GetHidString(DevIdx - 1, HID_VID, (ushort)((USBDeviceMode == (uint)DEVMODE.DEVMODE_APPLICATION) ? HID_PID : HID_BLPID), 4, Bytes, 260) == HID_DEVICE.HID_DEVICE_SUCCESS)
+			if (SLABHIDDevice_DLL.HidDevice_GetHidString(DevIdx - 1, HID_VID, (ushort)((USBDeviceMode == (uint)DEVMODE.DEVMODE_APPLICATION) ? HID_PID : HID_BLPID), 4, HidString, 260) == HID_DEVICE.HID_DEVICE_SUCCESS)
 			{
-				_mainForm.Debug("String SERIAL - " + Bytes.AppendLine());
+				_mainForm.Debug("String SERIAL - " + HidString.AppendLine());
 			}
 			else
 			{
 				_mainForm.Debug("No SERIAL String Found\n");
 			}
 
-			if (SLABHIDDevice_DLL.HidDevice_GetHidString(DevIdx - 1, HID_VID, (ushort)((USBDeviceMode == (uint)DEVMODE.DEVMODE_APPLICATION) ? HID_PID : HID_BLPID), 5, Bytes, 260) == HID_DEVICE.HID_DEVICE_SUCCESS)
+			if (SLABHIDDevice_DLL.HidDevice_GetHidString(DevIdx - 1, HID_VID, (ushort)((USBDeviceMode == (uint)DEVMODE.DEVMODE_APPLICATION) ? HID_PID : HID_BLPID), 5, HidString, 260) == HID_DEVICE.HID_DEVICE_SUCCESS)
 			{
-				_mainForm.Debug("String MANUFACTURER - " + Bytes.AppendLine());
+				_mainForm.Debug("String MANUFACTURER - " + HidString.AppendLine());
 			}
 			else
 			{
 				_mainForm.Debug("No MANUFACTURER String Found\n");
 			}
 
-			if (SLABHIDDevice_DLL.HidDevice_GetHidString(DevIdx - 1, HID_VID, (ushort)((USBDeviceMode == (uint)DEVMODE.DEVMODE_APPLICATION) ? HID_PID : HID_BLPID), 6, Bytes, 260) == HID_DEVICE.HID_DEVICE_SUCCESS)
+			if (SLABHIDDevice_DLL.HidDevice_GetHidString(DevIdx - 1, HID_VID, (ushort)((USBDeviceMode == (uint)DEVMODE.DEVMODE_APPLICATION) ? HID_PID : HID_BLPID), 6, HidString, 260) == HID_DEVICE.HID_DEVICE_SUCCESS)
 			{
-				_mainForm.Debug("PRODUCT String - " + Bytes.AppendLine());
+				_mainForm.Debug("PRODUCT String - " + HidString.AppendLine());
 			}
 			else
 			{
